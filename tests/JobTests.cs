@@ -16,10 +16,11 @@ public class JobTests
 		Assert.Contains ("z: -3.5\nCube001\nCube011\nCube002\nCube012\nLEFT PRESS Cube020 0\nPosition (132.0, 190.0, 0.0)\n", Run ("132 190 0.1"));
 	}
 
-	// A quarter turn at most: about x from the front, y from the top, z from the right.
+	// A quarter turn: about x from the front, y from the top (not the front, when near it), z from the right.
 	[Theory]
 	[InlineData ("132 190 2", "Cube002 (-2.5, 2.5, 2.5)")]
 	[InlineData ("296 226 2", "Cube022 (2.5, 2.5, 2.5)")]
+	[InlineData ("291 222 2", "Cube212 (2.5, 0.0, 2.5)")]
 	[InlineData ("326 196 2", "Cube000 (2.5, -2.5, -2.5)")]
 	public void HoldTurnsTheSlice (string press, string piece)
 	{
@@ -27,12 +28,12 @@ public class JobTests
 	}
 
 	[Fact]
-	public void ReleaseStopsTheTurn ()
+	public void ReleaseCompletesTheTurn ()
 	{
 		string output = Run ("132 190 0.9 326 196 0.1");
 		Assert.Contains ("DrawRay (-2.5, 2.5, -2.5) (0.0, 10.0, 0.0)\n", output);
 		Assert.Contains ("LEFT PRESS Cube220 1\n", output);
-		Assert.Contains ("Cube012 (-2.5, 1.8, 1.8)\n", output);
+		Assert.Contains ("Cube001 (-2.5, 0.0, 2.5)\n", output);
 	}
 
 	[Fact]

@@ -1,5 +1,4 @@
-// A stand-in for the Unity engine: only what the scripts and the example call. No rendering or
-// scenes; colliders are boxes that do not turn.
+// A stand-in for the Unity engine: only what the scripts and the example call. Colliders do not turn.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -110,7 +109,6 @@ public static class Physics
 	}
 }
 
-// The left button, now and in the frame before, as the example sets it.
 public static class Input
 {
 	public static Vector3 mousePosition;

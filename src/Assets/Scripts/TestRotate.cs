@@ -62,6 +62,9 @@ public class TestRotate : MonoBehaviour
 		}
 
 		if (Input.GetMouseButtonUp (0)) {
+			if (sliceObtained) {
+				Rotate (90);
+			}
 			sliceObtained = false;
 			clickedObject = null;
 			leftPress = false;
@@ -73,14 +76,14 @@ public class TestRotate : MonoBehaviour
 			Debug.DrawRay(clickedObject.transform.position, Vector3.up * 10f, Color.white);
 
 			if (sliceObtained) {
-				Rotate ();
+				Rotate (Time.deltaTime * 50);
 			}
 		}
 
 	}
 
 	bool GetSlice() {
-		if (Mathf.Abs (initHit.point.z) > 3.3) {
+		if (Mathf.Abs (initHit.point.z) > 3.49) {
 			Ray tempRay = new Ray (clickedObject.transform.position, Vector3.forward);
 			RaycastHit[] tempHits = Physics.RaycastAll (tempRay);
 
@@ -94,9 +97,7 @@ public class TestRotate : MonoBehaviour
 			}
 
 			direction = "left";
-		}
-
-		if (Mathf.Abs (initHit.point.y) > 3.3) {
+		} else if (Mathf.Abs (initHit.point.y) > 3.49) {
 			Ray tempRay = new Ray (clickedObject.transform.position, Vector3.left);
 			RaycastHit[] tempHits = Physics.RaycastAll (tempRay);
 
@@ -110,9 +111,7 @@ public class TestRotate : MonoBehaviour
 			}
 
 			direction = "up";
-		}
-
-		if (Mathf.Abs (initHit.point.x) > 3.3) {
+		} else if (Mathf.Abs (initHit.point.x) > 3.49) {
 			Ray tempRay = new Ray (clickedObject.transform.position, Vector3.left);
 			RaycastHit[] tempHits = Physics.RaycastAll (tempRay);
 
@@ -133,24 +132,27 @@ public class TestRotate : MonoBehaviour
 		return true;
 	}
 
-	void Rotate() {
-		degree += Time.deltaTime * 50;
+	void Rotate(float step) {
+		if (degree + step > 90) {
+			step = 90 - degree;
+		}
+		degree += step;
 
 		if (direction == "left" && degree <= 90 && degree >= -90) {
 			foreach (GameObject sliceA in slice) {
-				sliceA.transform.RotateAround (Vector3.zero, Vector3.left, Time.deltaTime * 50);
+				sliceA.transform.RotateAround (Vector3.zero, Vector3.left, step);
 			} 
 		} 
 
 		if (direction == "up" && degree <= 90 && degree >= -90) {
 			foreach (GameObject sliceA in slice) {
-				sliceA.transform.RotateAround (Vector3.zero, Vector3.up, Time.deltaTime * 50);
+				sliceA.transform.RotateAround (Vector3.zero, Vector3.up, step);
 			} 
 		} 
 
 		if (direction == "forward" && degree <= 90 && degree >= -90) {
 			foreach (GameObject sliceA in slice) {
-				sliceA.transform.RotateAround (Vector3.zero, Vector3.forward, Time.deltaTime * 50);
+				sliceA.transform.RotateAround (Vector3.zero, Vector3.forward, step);
 			} 
 		} 
 	}
