@@ -7,7 +7,7 @@ public static class Example
 	public static void Main (string[] args)
 	{
 		GameObject[] pieces = new GameObject[27];
-		for (int i = 0; i < 27; i++) {
+		for (int i = 0; i < pieces.Length; i++) {
 			pieces[i] = new GameObject ("Cube" + i / 9 + i / 3 % 3 + i % 3);
 			pieces[i].transform.position = new Vector3 (i / 9 - 1, i / 3 % 3 - 1, i % 3 - 1) * 2.5f;
 			pieces[i].AddComponent<BoxCollider> ().size = new Vector3 (2, 2, 2);
